@@ -30,7 +30,7 @@ public class RaceController : MonoBehaviour
 		//At the end of the introduction music, start the race and the race music
 		if(introMusicPlayed==true && raceStarted==false && introMusicSource.isPlaying==false){
 			place.setRaceOver(false);
-			raceMusicSource.Play();;
+			raceMusicSource.Play();
 			raceStarted=true;
 			Twilight.StartRace();
 		}
