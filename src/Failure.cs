@@ -42,9 +42,7 @@ public class Failure : MonoBehaviour
 
 		if(turnOffMusic==true){
 			//Decrease music volume for a short while
-			float volume=failureSource.volume;
-			volume-=0.33f*Time.deltaTime;
-			failureSource.volume=volume;
+			failureSource.volume-=0.33f*Time.deltaTime;
 		}
 		if(starting==true){
 			if(countdown<0){

@@ -33,9 +33,7 @@ public class Instructions : MonoBehaviour
 		}
 		//Lower the music volume a short while after a screen click or key press
 		if(turnOffMusic==true){
-			float volume=titleMusic.volume;
-			volume-=0.33f*Time.deltaTime;
-			titleMusic.volume=volume;
+			titleMusic.volume-=0.33f*Time.deltaTime;
 		}
 		if(starting==true){
 			if(countdown<0){

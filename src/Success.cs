@@ -41,9 +41,7 @@ public class Success : MonoBehaviour
 			}
 			if(turnOffMusic==true){
 				//Lower the music volume a short while after a screen click or key press
-				float volume=successSource.volume;
-				volume-=0.45f*Time.deltaTime;
-				successSource.volume=volume;
+				successSource.volume-=0.45f*Time.deltaTime;
 			}
 		}
 
