@@ -59,7 +59,7 @@ public class Place : MonoBehaviour
 		if(raceOver==false){
 			//Update the place numerical value in comparison to other racers' x-axis position
 			placeValue=0;
-			for(int i=0;i<7;i++){
+			for(int i=0;i<racers.Count;i++){
 				if(racers[i].GetPlacePosition() > twilightSparkle.GetPlacePosition()){
 					placeValue++;
 				}
