@@ -14,10 +14,10 @@ public class Item : MonoBehaviour
 	void OnTriggerEnter2D(Collider2D col){
 		//Increase or decrease speed
 		if(good==true){
-			Twilight.SetSpeed(0.2f);
+			Twilight.AdjustSpeed(0.2f);
 		}
 		else{
-			Twilight.SetSpeed(-0.2f);
+			Twilight.AdjustSpeed(-0.2f);
 		}
 		//Disappear, with a little "pop" sound
 		source.PlayOneShot(clip);

@@ -53,7 +53,7 @@ public class TwilightSparkle : MonoBehaviour
 
 	//Adjusts speed up or down
 	//Used to incorporate items on the track
-	public void SetSpeed(float adjustment){
+	public void AdjustSpeed(float adjustment){
 		speed+=adjustment;
 	}
 
